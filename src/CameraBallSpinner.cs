@@ -62,20 +62,20 @@ namespace HullCamPanner
 			if (Input.GetKey(GameSettings.CAMERA_ORBIT_UP.primary) || GameSettings.AXIS_CAMERA_PITCH.GetAxis() == -1)
 			{
 				if(m.camActive)
-					rotorParent.transform.Rotate(Vector3.right * 57.29578f);
+					rotorParent.transform.Rotate(Vector3.right * Mathf.Rad2Deg);
 			}
 
 			if (Input.GetKey(GameSettings.CAMERA_ORBIT_DOWN.primary) || GameSettings.AXIS_CAMERA_PITCH.GetAxis() == 1)
 			{
 				if(m.camActive)				
-					rotorParent.transform.Rotate(Vector3.left * 57.29578f);
+					rotorParent.transform.Rotate(Vector3.left * Mathf.Rad2Deg);
 			}
 
 			// If the right-mouse button is pressed, control the camera with the mouse
 			if (Input.GetMouseButton(1) && m.camActive)
 			{
 				rotorParent.transform.RotateAround(part.transform.forward, -Input.GetAxis("Mouse X"));
-				rotorParent.transform.Rotate(Vector3.right * Input.GetAxis("Mouse Y") * 57.29578f);
+				rotorParent.transform.Rotate(Vector3.right * Input.GetAxis("Mouse Y") * Mathf.Rad2Deg);
 			}
 
 			// If the "R" key is pressed, move the camera back to the default forward position (Think,

@@ -4,8 +4,10 @@ global using Vector3 = System.Numerics.Vector3;
 
 namespace UnityEngine
 {
-	public static class Maths
+	public static class Mathf
 	{
+		public const float Rad2Deg = 57.29578f;
+
 		extension(Vector3)
 		{
 			public static Vector3 right => Vector3.UnitX;
@@ -16,7 +18,7 @@ namespace UnityEngine
 		{
 			public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
 			{
-				float angle = MathF.Acos(MathF.Min(MathF.Abs(Quaternion.Dot(from, to)), 1)) * 2 * 57.29578f;
+				float angle = MathF.Acos(MathF.Min(MathF.Abs(Quaternion.Dot(from, to)), 1)) * 2 * Rad2Deg;
 				return angle > maxDegreesDelta ? Quaternion.Slerp(from, to, maxDegreesDelta / angle) : to;
 			}
 		}
@@ -28,8 +30,8 @@ namespace UnityEngine
 		public Transform transform => this;
 		public Vector3 forward => Vector3.Transform(Vector3.UnitZ, localRotation);
 
-		// Degrees about its own axes.
-		public void Rotate(Vector3 eulers) => localRotation *= Quaternion.CreateFromYawPitchRoll(eulers.Y / 57.29578f, eulers.X / 57.29578f, eulers.Z / 57.29578f);
+		// About its own axes.
+		public void Rotate(Vector3 eulers) => localRotation *= Quaternion.CreateFromYawPitchRoll(eulers.Y / Mathf.Rad2Deg, eulers.X / Mathf.Rad2Deg, eulers.Z / Mathf.Rad2Deg);
 
 		// Radians about a fixed axis.
 		public void RotateAround(Vector3 axis, float angle) => localRotation = Quaternion.CreateFromAxisAngle(axis, angle) * localRotation;

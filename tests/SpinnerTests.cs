@@ -22,7 +22,7 @@ public class SpinnerTests
 		Input.held = held.ToDictionary(name => name, name => 1f);
 		for (var i = 0; i < frames; i++)
 			spinner.OnUpdate();
-		return MathF.Acos(MathF.Min(MathF.Abs(Quaternion.Dot(before, mount.localRotation)), 1)) * 2 * 57.29578f;
+		return MathF.Acos(MathF.Min(MathF.Abs(Quaternion.Dot(before, mount.localRotation)), 1)) * 2 * Mathf.Rad2Deg;
 	}
 
 	[Fact]
